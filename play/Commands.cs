@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Turns a typed line into what the engine would do for a player: a button's OnClick, a key press, a contact,
+/// frames passing; then prints what changed.
+/// </summary>
+public static class Commands
+{
+    const string Usage = "commands: click Type.method [arg] | press Name | touch Type tag | wait seconds | show | quit";
+
+    public static void Run(string line)
+    {
+        var words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return;
+        var before = State();
+        if (words[0] == "show")
+        {
+            foreach (var entry in before) Engine.Print(entry.Key + " = " + entry.Value);
+            return;
+        }
+        if (words.Length < 2 || !Do(words[0], words[1], words.Length > 2 ? words[2] : null))
+        {
+            Engine.Print(Usage);
+            return;
+        }
+        var after = State();
+        foreach (var entry in after)
+            if (!before.TryGetValue(entry.Key, out var old)) Engine.Print(entry.Key + " = " + entry.Value);
+            else if (old != entry.Value) Engine.Print(entry.Key + ": " + old + " -> " + entry.Value);
+        foreach (var key in before.Keys.Where(k => !after.ContainsKey(k))) Engine.Print(key + ": gone");
+    }
+
+    static bool Do(string command, string what, string arg)
+    {
+        switch (command)
+        {
+            case "press":
+                Engine.Press(what);
+                return true;
+            case "wait":
+                Engine.Run(float.Parse(what, CultureInfo.InvariantCulture));
+                return true;
+            case "click":
+                var names = what.Split('.');
+                var type = Script(names[0]);
+                if (type == null || names.Length != 2) return false;
+                Engine.Frame(() =>
+                {
+                    var target = UnityEngine.Object.FindObjectOfType(type);
+                    var parameters = type.GetMethod(names[1])?.GetParameters() ?? new ParameterInfo[0];
+                    if (target == null) Engine.Print("no active " + type.Name);
+                    else Engine.Call(target, names[1], parameters.Select(p => Argument(p.ParameterType, arg)).ToArray());
+                });
+                return true;
+            case "touch":
+                var toucher = Script(what);
+                if (toucher == null || arg == null) return false;
+                var contact = Engine.Prefab(arg);
+                contact.tag = arg;
+                Engine.Frame(() => Engine.Call(UnityEngine.Object.FindObjectOfType(toucher), "OnTriggerEnter2D", contact.AddComponent<Collider2D>()));
+                return true;
+        }
+        return false;
+    }
+
+    static Type Script(string name) => typeof(GameManager).Assembly.GetType(name);
+
+    static object Argument(Type type, string arg) =>
+        type == typeof(int) ? int.Parse(arg ?? "0") : type == typeof(string) ? arg : new PointerEventData();
+
+    /// <summary>The active objects with their texts, buttons, image alpha, animator triggers and the scripts'
+    /// plain public fields, then the saved PlayerPrefs.</summary>
+    static Dictionary<string, string> State()
+    {
+        var state = new Dictionary<string, string> { ["scene"] = SceneManager.GetActiveScene().name };
+        foreach (var o in Engine.Active())
+        {
+            string key = o.name;
+            for (int n = 2; state.ContainsKey(key); n++) key = o.name + "#" + n;
+            state[key] = o.transform.position + (o.transform.eulerAngles.z != 0 ? " turned " + Format(o.transform.eulerAngles.z) : "");
+            foreach (var c in Engine.Components(o))
+                if (c is Text text) state[key + " text"] = text.enabled ? "\"" + text.text + "\"" : "hidden";
+                else if (c is Button button) state[key + " button"] = button.interactable ? "on" : "off";
+                else if (c is Image image) state[key + " alpha"] = Format(image.color.a);
+                else if (c is Animator animator) state[key + " animator"] = animator.triggers;
+                else if (c.GetType().Assembly == typeof(GameManager).Assembly)
+                    foreach (var f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                        if (f.FieldType.IsPrimitive || f.FieldType == typeof(string))
+                            state[key + " " + c.GetType().Name + "." + f.Name] = Format(f.GetValue(c));
+        }
+        foreach (var pref in PlayerPrefs.All) state["saved " + pref.Key] = Format(pref.Value);
+        return state;
+    }
+
+    static string Format(object value) => value is float f ? f.ToString("0.##", CultureInfo.InvariantCulture) : value.ToString();
+}
