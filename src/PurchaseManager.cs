@@ -74,18 +74,23 @@ public class PurchaseManager : MonoBehaviour,IStoreListener
 
     public void Buy10()
     {
+        BuyProductID(Product_10_Diamond);
     }
     public void Buy30()
     {
+        BuyProductID(Product_30_Diamond);
     }
     public void Buy50()
     {
+        BuyProductID(Product_50_Diamond);
     }
     public void Buy100()
     {
+        BuyProductID(Product_100_Diamond);
     }
     public void Buy250()
     {
+        BuyProductID(Product_250_Diamond);
     }
 
     /// <summary>
