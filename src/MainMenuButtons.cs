@@ -56,7 +56,7 @@ public class MainMenuButtons : MonoBehaviour
     }
     public void RewardButonu()
     {
-
+        FindObjectOfType<reklamdeneme>().odulbutonu();
     }
 
     public void OpenTaskPanel()
