@@ -75,6 +75,8 @@ public class Balls : MonoBehaviour
     }
     public void SpawnObje()
     {
+        rastgelesayi = Random.Range(0, TheTops.Count);
+        Instantiate(TheTops[rastgelesayi], spawnPoint0.position, Quaternion.identity);
     }   
    
     /// <summary>
