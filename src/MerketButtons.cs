@@ -36,10 +36,10 @@ public class MerketButtons : MonoBehaviour
         pow.SetActive(false);
         rew.SetActive(false);
 
-        bomb2 = PlayerPrefs.GetInt("bombaSayisi2");
-        meteor2 = PlayerPrefs.GetInt("meteorSayisi2");
-        token2 = PlayerPrefs.GetInt("tokenSayisi2");
-        time2 = PlayerPrefs.GetInt("timeSayisi2");
+        bomb2 = PlayerPrefs.GetInt("bombaSayisi");
+        meteor2 = PlayerPrefs.GetInt("meteorSayisi");
+        token2 = PlayerPrefs.GetInt("tokenSayisi");
+        time2 = PlayerPrefs.GetInt("timeSayisi");
 
         noDiamondPanel = GameObject.Find("noDiamondPanel");
         noDiamondPanel.SetActive(false);
@@ -135,6 +135,7 @@ public class MerketButtons : MonoBehaviour
         if (FindObjectOfType<GameManager>().diamondCount >= 5)
         {
             FindObjectOfType<PowerUps>().bomb++;
+            bomb2++;
             bombText.text = "x " + bomb2.ToString();
             FindObjectOfType<GameManager>().diamondCount -= 5;
 
@@ -163,6 +164,8 @@ public class MerketButtons : MonoBehaviour
         if (FindObjectOfType<GameManager>().diamondCount >= 2)
         {
             FindObjectOfType<PowerUps>().meteor++;
+            meteor2++;
+            meteorText.text = "x " + meteor2.ToString();
             FindObjectOfType<GameManager>().diamondCount -= 2;
 
             PlayerPrefs.SetInt("meteorSayisi", FindObjectOfType<PowerUps>().meteor);
@@ -189,6 +192,8 @@ public class MerketButtons : MonoBehaviour
         if (FindObjectOfType<GameManager>().diamondCount >= 1)
         {
             FindObjectOfType<PowerUps>().time++;
+            time2++;
+            timeText.text = "x " + time2.ToString();
             FindObjectOfType<GameManager>().diamondCount -= 1;
 
             PlayerPrefs.SetInt("timeSayisi", FindObjectOfType<PowerUps>().time);
@@ -215,6 +220,8 @@ public class MerketButtons : MonoBehaviour
         if (FindObjectOfType<GameManager>().diamondCount >= 3)
         {
             FindObjectOfType<PowerUps>().token++;
+            token2++;
+            tokenText.text = "x " + token2.ToString();
             FindObjectOfType<GameManager>().diamondCount -= 3;
 
             PlayerPrefs.SetInt("tokenSayisi", FindObjectOfType<PowerUps>().token);
