@@ -23,10 +23,10 @@ public class Timer : MonoBehaviour
     {
 
         
-        // Restores the saved countdown. Keys that were never saved read as 0.
-        hours = PlayerPrefs.GetFloat("hours");
-        minutes = PlayerPrefs.GetFloat("minutes");
-        secondes = PlayerPrefs.GetFloat("secondes");
+        // Restores the saved countdown. Keys that were never saved keep the values above.
+        hours = PlayerPrefs.GetFloat("hours", hours);
+        minutes = PlayerPrefs.GetFloat("minutes", minutes);
+        secondes = PlayerPrefs.GetFloat("secondes", secondes);
 
     }
 
@@ -57,6 +57,8 @@ public class Timer : MonoBehaviour
             timer = false;
             FindObjectOfType<MainMenuButtons>().rewardButton.interactable = true;
         }
-        
+        PlayerPrefs.SetFloat("hours", hours);
+        PlayerPrefs.SetFloat("minutes", minutes);
+        PlayerPrefs.SetFloat("secondes", secondes);
     }
 }
