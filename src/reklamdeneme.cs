@@ -32,6 +32,8 @@ public class reklamdeneme : MonoBehaviour {
 		RewardBasedVideoAd.Instance.Show();
 
 		FindObjectOfType<GameManager>().diamondCount += 3;
+		// Saved at once: the rewarded ad reloads the scene, and GameManager reads "elmas" anew.
+		PlayerPrefs.SetInt("elmas", FindObjectOfType<GameManager>().diamondCount);
 		FindObjectOfType<Timer>().hours = 2;
 		FindObjectOfType<Timer>().minutes = 2;
 		FindObjectOfType<Timer>().secondes = 2;
