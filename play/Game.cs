@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Does the part of Unity's saved scenes: builds each scene's objects with every field a script reads wired,
-/// registers the scenes in build order and loads scene 0.
+/// registers the scenes in build order, loads scene 0 and runs its first frame.
 /// </summary>
 public static class Game
 {
@@ -17,6 +17,7 @@ public static class Game
         Engine.AddScene("3", () => Level(4, new[] { "kirmiziTop", "greyBall" }, new[] { "redAll", "greyAll" }));
         Engine.AddScene("Market", Market);
         Engine.LoadScene(0);
+        Engine.Frame();
     }
 
     static GameObject Obj(string name, GameObject parent = null, string tag = null, float x = 0, float y = 0)
@@ -80,11 +81,18 @@ public static class Game
         menu.alertImage = Obj("alertImage");
         menu.taskPanel = Obj("taskPanel");
         menu.firstStart = Add<Button>("firstStartGift", menu.taskPanel);
-        menu.on_break = Add<Button>("10pieces", menu.taskPanel);
-        menu.elli_break = Add<Button>("50pieces", menu.taskPanel);
-        menu.yuz_break = Add<Button>("100pieces", menu.taskPanel);
-        menu.ikielli_break = Add<Button>("250pieces", menu.taskPanel);
-        menu.besyuz_break = Add<Button>("500pieces", menu.taskPanel);
+        // A tier's reward button is off until Tasks opens it.
+        Button Tier(string name)
+        {
+            var tier = Add<Button>(name, menu.taskPanel);
+            tier.interactable = false;
+            return tier;
+        }
+        menu.on_break = Tier("10pieces");
+        menu.elli_break = Tier("50pieces");
+        menu.yuz_break = Tier("100pieces");
+        menu.ikielli_break = Tier("250pieces");
+        menu.besyuz_break = Tier("500pieces");
         menu.infoPanel = Obj("infoPanel");
         // TimerTexts reads the children by index: 1 minutes, 2 hours, 3 seconds.
         var reward = Add<TimerTexts>("Reward").gameObject;

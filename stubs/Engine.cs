@@ -63,8 +63,6 @@ namespace UnityEngine
             scenes[index].build();
             Print("scene loaded: " + scenes[index].name);
             foreach (var o in objects.Skip(first).ToList()) Awake(o);
-            // Start comes before the new scene's first frame takes any input.
-            Starts();
         }
 
         internal static void Load(int index, string name = null)
@@ -83,12 +81,19 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>One frame: Start where due, the input, Update, coroutines, then Destroy and a scene load.</summary>
+        /// <summary>One frame: Start where due, the input, Update, coroutines, then Destroy; a scene loaded at its
+        /// end runs its first frame before any input, as a player sees it drawn first.</summary>
         public static void Frame(Action input = null)
         {
             Time.deltaTime = Time.timeScale / 60f;
             Time.time += Time.deltaTime;
-            Starts();
+            foreach (var b in Behaviours().Where(b => !b.started).ToList())
+            {
+                if (!Live(b)) continue;
+                Awake(b.gameObject);
+                b.started = true;
+                Call(b, "Start");
+            }
             if (input != null) Catch(input, "input");
             foreach (var b in Behaviours().Where(b => b.started).ToList())
                 if (Live(b)) Call(b, "Update");
@@ -106,17 +111,7 @@ namespace UnityEngine
             {
                 sceneToLoad = null;
                 LoadScene(index);
-            }
-        }
-
-        static void Starts()
-        {
-            foreach (var b in Behaviours().Where(b => !b.started).ToList())
-            {
-                if (!Live(b)) continue;
-                Awake(b.gameObject);
-                b.started = true;
-                Call(b, "Start");
+                Frame();
             }
         }
 
