@@ -46,29 +46,33 @@ public static class Commands
                 Engine.Press(what);
                 return true;
             case "wait":
-                Engine.Run(float.Parse(what, CultureInfo.InvariantCulture));
+                if (!float.TryParse(what, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds)) return false;
+                Engine.Run(seconds);
                 return true;
             case "click":
                 var names = what.Split('.');
                 var type = Script(names[0]);
                 if (type == null || names.Length != 2) return false;
-                Engine.Frame(() =>
-                {
-                    var target = UnityEngine.Object.FindObjectOfType(type);
-                    var parameters = type.GetMethod(names[1])?.GetParameters() ?? new ParameterInfo[0];
-                    if (target == null) Engine.Print("no active " + type.Name);
-                    else Engine.Call(target, names[1], parameters.Select(p => Argument(p.ParameterType, arg)).ToArray());
-                });
+                Engine.Frame(() => Call(type, names[1], parameter => Argument(parameter, arg)));
                 return true;
             case "touch":
                 var toucher = Script(what);
                 if (toucher == null || arg == null) return false;
                 var contact = Engine.Prefab(arg);
                 contact.tag = arg;
-                Engine.Frame(() => Engine.Call(UnityEngine.Object.FindObjectOfType(toucher), "OnTriggerEnter2D", contact.AddComponent<Collider2D>()));
+                Engine.Frame(() => Call(toucher, "OnTriggerEnter2D", _ => contact.AddComponent<Collider2D>()));
                 return true;
         }
         return false;
+    }
+
+    /// <summary>Calls the method on the active script of the type, each argument made from its parameter's type.</summary>
+    static void Call(Type type, string method, Func<Type, object> argument)
+    {
+        var target = UnityEngine.Object.FindObjectOfType(type);
+        var found = type.GetMethod(method);
+        if (target == null || found == null) Engine.Print("no active " + type.Name + " with " + method);
+        else Engine.Call(target, method, found.GetParameters().Select(p => argument(p.ParameterType)).ToArray());
     }
 
     static Type Script(string name) => typeof(GameManager).Assembly.GetType(name);
