@@ -57,7 +57,6 @@ namespace UnityEngine
         public static void LoadScene(int index)
         {
             foreach (var o in objects.Where(o => !o.kept).ToList()) objects.Remove(o);
-            coroutines.RemoveAll(c => !objects.Contains(c.owner.gameObject));
             activeScene = index;
             int first = objects.Count;
             scenes[index].build();
@@ -97,8 +96,10 @@ namespace UnityEngine
             if (input != null) Catch(input, "input");
             foreach (var b in Behaviours().Where(b => b.started).ToList())
                 if (Live(b)) Call(b, "Update");
+            // A coroutine ends with its object; a due one runs to its next yield.
             foreach (var c in coroutines.ToList())
-                if (c.frame < frame && Time.time >= c.until && objects.Contains(c.owner.gameObject))
+                if (!objects.Contains(c.owner.gameObject)) coroutines.Remove(c);
+                else if (c.frame < frame && Time.time >= c.until)
                 {
                     coroutines.Remove(c);
                     Step(c.owner, c.routine);
