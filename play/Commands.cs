@@ -38,6 +38,22 @@ public static class Commands
         foreach (var key in before.Keys.Where(k => !after.ContainsKey(k))) Engine.Print(key + ": gone");
     }
 
+    /// <summary>The handlers of the buttons the scripts switch off, with the button's field: as in Unity's event
+    /// system, a button that is not interactable or not active in the hierarchy runs no OnClick.</summary>
+    static readonly Dictionary<string, string> Gates = new Dictionary<string, string>
+    {
+        ["MainMenuButtons.RewardButonu"] = "rewardButton",
+        ["MainMenuButtons.firtsStartGift"] = "firstStart",
+        ["MainMenuButtons.On_BreakPiece"] = "on_break",
+        ["MainMenuButtons.Elli_BreakPiece"] = "elli_break",
+        ["MainMenuButtons.Yuz_BreakPiece"] = "yuz_break",
+        ["MainMenuButtons.IkıElli_BreakPiece"] = "ikielli_break",
+        ["MainMenuButtons.Besyuz_BreakPiece"] = "besyuz_break",
+        ["Buttons.destroyAll"] = "destroyButton",
+        ["Buttons.meteorShower"] = "meteorButton",
+        ["Buttons.superBall"] = "meteorButton",
+    };
+
     static bool Do(string command, string what, string arg)
     {
         switch (command)
@@ -53,6 +69,13 @@ public static class Commands
                 var names = what.Split('.');
                 var type = Script(names[0]);
                 if (type == null || names.Length != 2) return false;
+                if (Gates.TryGetValue(what, out var field) && UnityEngine.Object.FindObjectOfType(type) is Component script
+                    && script.GetType().GetField(field).GetValue(script) is Button gate && !(gate.interactable && gate.gameObject.activeInHierarchy))
+                {
+                    Engine.Frame();
+                    Engine.Print(gate.name + " button is off");
+                    return true;
+                }
                 Engine.Frame(() => Call(type, names[1], parameter => Argument(parameter, arg)));
                 return true;
             case "touch":
