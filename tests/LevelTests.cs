@@ -68,7 +68,7 @@ public class LevelTests
     public void The_bomb_wins_level_1_and_level_2_starts_from_the_saved_pieces()
     {
         Start(("bombaSayisi", 1));
-        Type("click Buttons.LevelSelect 1", "click Buttons.destroyAll");
+        Type("click Buttons.LevelSelect 1", "click Buttons.PowerUps", "click Buttons.destroyAll");
         Assert.Equal(0, Count("YellowAll") + Count("DarkBlueAll"));
         Assert.Equal(0, PlayerPrefs.GetInt("bombaSayisi"));
         Assert.Contains("shake", Find<animasyoncamera>().anim.triggers);
@@ -85,10 +85,10 @@ public class LevelTests
     public void The_bomb_clears_the_levels_colour_sets_and_opens_a_level_only_from_the_newest(
         string level, string colour, string otherColour, string piecesKey, int opened)
     {
-        Start(("acilanlevel", 3));
+        Start(("acilanlevel", 3), ("bombaSayisi", 1));
         Type("click Buttons.LevelSelect " + level);
         Assert.Equal(6, Count(colour) + Count(otherColour));
-        Type("click Buttons.destroyAll");
+        Type("click Buttons.PowerUps", "click Buttons.destroyAll");
         Assert.Equal(0, Count(colour) + Count(otherColour));
         Assert.Equal(6, PlayerPrefs.GetInt(piecesKey));
         Assert.Equal(opened, PlayerPrefs.GetInt("acilanlevel"));
@@ -98,7 +98,7 @@ public class LevelTests
     public void Super_ball_and_meteor_shower_spend_a_meteor_add_the_pieces_and_launch_one_or_three()
     {
         Start(("meteorSayisi", 2));
-        Type("click Buttons.LevelSelect 1", "click Buttons.superBall");
+        Type("click Buttons.LevelSelect 1", "click Buttons.PowerUps", "click Buttons.superBall");
         var balls = Find<Balls>();
         Assert.Equal(1, PlayerPrefs.GetInt("meteorSayisi"));
         Assert.Equal(6, balls.pieceCount);

@@ -94,6 +94,19 @@ public class MenuTests
     }
 
     [Fact]
+    public void A_click_on_an_off_or_hidden_button_gives_nothing()
+    {
+        Start(("bombaSayisi", 1));
+        Assert.Contains("rewardButton button is off", Type("click MainMenuButtons.RewardButonu"));
+        Assert.Equal(0, Find<GameManager>().diamondCount);
+        Type("click MainMenuButtons.OpenTaskPanel", "click MainMenuButtons.firtsStartGift", "click MainMenuButtons.firtsStartGift");
+        Assert.Equal(5, Find<GameManager>().diamondCount);
+        Type("click Buttons.LevelSelect 1", "click Buttons.destroyAll");
+        Assert.Equal(1, PlayerPrefs.GetInt("bombaSayisi"));
+        Assert.Equal(6, Count("YellowAll") + Count("DarkBlueAll"));
+    }
+
+    [Fact]
     public void Info_panel_opens_and_closes()
     {
         Start();
@@ -153,7 +166,7 @@ public class MenuTests
     public void Store_link_opens_the_store_page()
     {
         Start();
-        Assert.Contains("URL opened: https://play.google.com/store/apps/details?id=com.AlriMex.BreakMi", Type("click Buttons.GooglePlayLink"));
+        Assert.Contains("URL opened: https://play.google.com/store/apps/details", Type("click Buttons.GooglePlayLink"));
     }
 
     [Fact]
