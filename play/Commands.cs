@@ -69,13 +69,6 @@ public static class Commands
                 var names = what.Split('.');
                 var type = Script(names[0]);
                 if (type == null || names.Length != 2) return false;
-                if (Gates.TryGetValue(what, out var field) && UnityEngine.Object.FindObjectOfType(type) is Component script
-                    && script.GetType().GetField(field).GetValue(script) is Button gate && !(gate.interactable && gate.gameObject.activeInHierarchy))
-                {
-                    Engine.Frame();
-                    Engine.Print(gate.name + " button is off");
-                    return true;
-                }
                 Engine.Frame(() => Call(type, names[1], parameter => Argument(parameter, arg)));
                 return true;
             case "touch":
@@ -89,12 +82,16 @@ public static class Commands
         return false;
     }
 
-    /// <summary>Calls the method on the active script of the type, each argument made from its parameter's type.</summary>
+    /// <summary>Calls the method on the active script of the type, each argument made from its parameter's type,
+    /// unless it is the handler of a button that is off or hidden.</summary>
     static void Call(Type type, string method, Func<Type, object> argument)
     {
         var target = UnityEngine.Object.FindObjectOfType(type);
         var found = type.GetMethod(method);
         if (target == null || found == null) Engine.Print("no active " + type.Name + " with " + method);
+        else if (Gates.TryGetValue(type.Name + "." + method, out var field) && type.GetField(field).GetValue(target) is Button gate
+            && !(gate.interactable && gate.gameObject.activeInHierarchy))
+            Engine.Print(gate.name + " button is off");
         else Engine.Call(target, method, found.GetParameters().Select(p => argument(p.ParameterType)).ToArray());
     }
 
