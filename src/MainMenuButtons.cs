@@ -271,11 +271,8 @@ public class MainMenuButtons : MonoBehaviour
             yuz_break.interactable = true;
             elli_break.interactable = false;
             alertImage.SetActive(true);
-            // Runs on each call while the count is in 100–249 and yuz is set. It adds 3 more bombs
-            // in memory each time, without saving them to PlayerPrefs.
             if (yuz)
             {
-                FindObjectOfType<PowerUps>().bomb += 3;
 
                 alertImage.SetActive(false);
             }
@@ -287,11 +284,8 @@ public class MainMenuButtons : MonoBehaviour
             ikielli_break.interactable = true;
             yuz_break.interactable = false;
             alertImage.SetActive(true);
-            // Like the yuz branch, each call in the 250–499 band adds 15 unsaved diamonds once
-            // ikielli is set. For example, opening the panel twice adds 30.
             if (ikielli)
             {
-                FindObjectOfType<GameManager>().diamondCount += 15;
 
                 alertImage.SetActive(false);
             }
@@ -305,7 +299,6 @@ public class MainMenuButtons : MonoBehaviour
             alertImage.SetActive(true);
             if (besyuz)
             {
-                FindObjectOfType<GameManager>().diamondCount += 30;
                 alertImage.SetActive(false);
             }
 

@@ -62,6 +62,18 @@ public class MenuTests
     }
 
     [Theory]
+    [InlineData(100, "Yuz", 3, 0)]
+    [InlineData(250, "IkıElli", 0, 10)]
+    [InlineData(500, "Besyuz", 5, 20)]
+    public void A_claimed_tier_gives_its_reward_once_however_often_the_panel_opens(int pieces, string tier, int bombs, int diamonds)
+    {
+        Start(("parcaMain", pieces));
+        Type("click MainMenuButtons.OpenTaskPanel", "click MainMenuButtons." + tier + "_BreakPiece", "click MainMenuButtons.OpenTaskPanel");
+        Assert.Equal((bombs, diamonds), (PlayerPrefs.GetInt("bombaSayisi"), PlayerPrefs.GetInt("elmas")));
+        Assert.Equal((bombs, diamonds), (Find<PowerUps>().bomb, Find<GameManager>().diamondCount));
+    }
+
+    [Theory]
     [InlineData(5, "")]
     [InlineData(10, "10pieces")]
     [InlineData(50, "50pieces")]
