@@ -32,13 +32,13 @@ public class diamondScript : MonoBehaviour
     public void OnTriggerEnter2D(Collider2D col)
     {
         // Tags are compared exactly, so a ball with a tag not listed here collects nothing.
-        if (col.gameObject.tag=="blueBall" || col.gameObject.tag=="orangeBall" || col.gameObject.tag=="cyanBall" || col.gameObject.tag=="morBall" || col.gameObject.tag=="whiteBall" || col.gameObject.tag=="blackBall" || col.gameObject.tag=="lemonBall" || col.gameObject.tag == "griTop" || col.gameObject.tag == "sariTop" || col.gameObject.tag == "maviTop" || col.gameObject.tag == "YellowBall" || col.gameObject.tag == "yesilTop")
+        if (!temas && (col.gameObject.tag=="blueBall" || col.gameObject.tag=="orangeBall" || col.gameObject.tag=="cyanBall" || col.gameObject.tag=="morBall" || col.gameObject.tag=="whiteBall" || col.gameObject.tag=="blackBall" || col.gameObject.tag=="lemonBall" || col.gameObject.tag == "griTop" || col.gameObject.tag == "sariTop" || col.gameObject.tag == "maviTop" || col.gameObject.tag == "YellowBall" || col.gameObject.tag == "yesilTop"))
         {
             temas =true;
             if (transform.position.x  !=   hedef.position.x)
             {
             }
-        // Every qualifying trigger entry adds one diamond.
+        // Only the first qualifying trigger entry adds a diamond; after it the diamond is on its way.
         FindObjectOfType<GameManager>().diamondCount++;
         Debug.Log("elmasa deydi");
         }
