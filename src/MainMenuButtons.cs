@@ -27,7 +27,6 @@ public class MainMenuButtons : MonoBehaviour
 
         // A value of 2 means some reward was claimed. Every claim handler writes it, and it hides
         // the badge on the next launch even if a newer tier has opened.
-        PlayerPrefs.GetInt("uyariKapa");
         if (PlayerPrefs.GetInt("uyariKapa") == 2)
         {
             alertImage.SetActive(false);
